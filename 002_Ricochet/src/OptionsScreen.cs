@@ -1,0 +1,116 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using System;
+
+namespace Ricochet
+{
+    /// <summary>
+    /// Options menu that cycles the sidebar colour through a fixed list and opens the control
+    /// settings screens.
+    /// </summary>
+    class OptionsScreen : MenuScreen
+    {
+		MenuEntry colorMenuEntry;
+        /// <summary>
+        /// The index sideBarColor points into this list, and SetBackgroundColor matches these exact
+        /// names. A name added here without a matching branch changes only the menu text, not the
+        /// colour.
+        /// </summary>
+        string[] backgroundColors =  { "White", "Red", "Green", "Blue", "Orange", "Yellow" };
+        MenuEntry controlsMenuEntry;
+        MenuEntry backMenuEntry;
+        private int sideBarColor;
+		public OptionsScreen()
+			: base("Options", new Vector2 ( 455, 560 ), new Vector2(500, 510))
+		{
+			// Create our menu entries.
+			colorMenuEntry = new MenuEntry( string.Empty );
+			// sideBarColor still holds its default of 0 here, so the entry reads "Sidebar Color:
+			// White".
+			SetMenuEntryText ();
+
+			controlsMenuEntry = new MenuEntry("Control Settings");
+			backMenuEntry = new MenuEntry("Back");
+
+			// Hook up menu event handlers.
+			
+			sideBarColor = 0;
+			colorMenuEntry.Selected += ColorMenuEntrySelected;
+			controlsMenuEntry.Selected += ControlsMenuEntrySelected;
+			backMenuEntry.Selected += BackMenuEntrySelected;
+
+			// Add entries to the menu.
+			MenuEntries.Add ( colorMenuEntry );
+			MenuEntries.Add ( controlsMenuEntry );
+			MenuEntries.Add ( backMenuEntry );
+		}
+        void SetMenuEntryText()
+        {
+            colorMenuEntry.Text = "Sidebar Color: " + backgroundColors[sideBarColor];
+        }
+
+        /// <summary>
+        /// Sets the ScreenManager colour by comparing the selected name with each literal. A name
+        /// with no branch leaves the previous colour in place.
+        /// </summary>
+        void SetBackgroundColor()
+        {
+            if (backgroundColors[sideBarColor].Equals("White"))
+            {
+                this.ScreenManager.SideBarColor = Color.White;
+            }
+            if (backgroundColors[sideBarColor].Equals("Red"))
+            {
+                this.ScreenManager.SideBarColor = Color.Red;
+            }
+            if (backgroundColors[sideBarColor].Equals("Green"))
+            {
+                this.ScreenManager.SideBarColor = Color.Green;
+            }
+            if (backgroundColors[sideBarColor].Equals("Blue"))
+            {
+                this.ScreenManager.SideBarColor = Color.Blue;
+            }
+            if (backgroundColors[sideBarColor].Equals("Orange"))
+            {
+                this.ScreenManager.SideBarColor = Color.Orange;
+            }
+            if (backgroundColors[sideBarColor].Equals("Yellow"))
+            {
+                this.ScreenManager.SideBarColor = Color.Yellow;
+            }
+           
+
+        }
+
+        void BackMenuEntrySelected(object sender, PlayerIndexEventArgs e)
+        {
+            ExitScreen();
+        }
+
+        /// <summary>
+        /// Event handler for when the Set Color menu entry is selected.
+        /// </summary>
+        void ColorMenuEntrySelected(object sender, PlayerIndexEventArgs e)
+        {
+            // Current settings.
+            sideBarColor = (sideBarColor + 1) % backgroundColors.Length;
+           
+            // Refresh the text to reflect the new setting.
+            SetMenuEntryText();
+            SetBackgroundColor();
+        }
+        void ControlsMenuEntrySelected(object sender, PlayerIndexEventArgs e)
+        {
+            // Order matters: the background screen is added before ControlScreen, so the control
+            // screen follows it in the screen list.
+            ScreenManager.AddScreen (new ControlsBackgroundScreen (), ControllingPlayer);
+            ScreenManager.AddScreen ( new ControlScreen ( ), ControllingPlayer );
+        }
+    }
+}
