@@ -131,7 +131,7 @@ namespace Ricochet
 
             // The shield is drawn in its own additive batch after the body, so it appears on top
             // of it.
-            spriteBatch.Begin(SpriteBlendMode.Additive);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);
             spriteBatch.Draw(shieldTexture, shieldPosition, new Rectangle(shieldCurrentFrame.X * shieldFrameSize.X, shieldCurrentFrame.Y * shieldFrameSize.Y, shieldFrameSize.X, shieldFrameSize.Y), Color.Yellow);
             spriteBatch.End();
         }

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -137,7 +136,7 @@ namespace Ricochet
             base.Draw(spriteBatch);
             // Shield is drawn in its own additive batch, so Draw must be called outside any
             // Begin/End pair.
-            spriteBatch.Begin(SpriteBlendMode.Additive);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);
             spriteBatch.Draw(shieldTexture, shieldPosition, new Rectangle(shieldCurrentFrame.X * shieldFrameSize.X, shieldCurrentFrame.Y * shieldFrameSize.Y, shieldFrameSize.X, shieldFrameSize.Y), Color.Yellow);
             spriteBatch.End();
         }

@@ -7,7 +7,6 @@ using System.Threading;
 using System.IO.IsolatedStorage;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Xna.Framework.Storage;
 
 namespace Ricochet
 {

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using System;
 using System.IO.IsolatedStorage;
-using Microsoft.Xna.Framework.Storage;
 
 namespace Ricochet
 {
@@ -33,9 +32,9 @@ namespace Ricochet
             if (content == null)
                 content = new ContentManager(ScreenManager.Game.Services, "Content");
 
-            backgroundTexture = content.Load<Texture2D>("images/titlebackground");
-            gamepadTexture = content.Load<Texture2D>("images/gamepadcontrols");
-            keyboardTexture = content.Load<Texture2D>("images/keyboardcontrols");
+            backgroundTexture = content.Load<Texture2D>("Images/titlebackground");
+            gamepadTexture = content.Load<Texture2D>("Images/gamepadcontrols");
+            keyboardTexture = content.Load<Texture2D>("Images/keyboardcontrols");
 
         }
         #endregion

@@ -33,7 +33,7 @@ namespace Ricochet
                 content = new ContentManager(ScreenManager.Game.Services, "Content");
 
             backgroundTexture =
-           content.Load<Texture2D>("images/background3");
+           content.Load<Texture2D>("Images/background3");
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Ricochet
 
             // Blending is off, so the fade comes only from darkening the colour and the alpha
             // channel is ignored.
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
 
             spriteBatch.Draw(backgroundTexture, bgRect, new Color(fadeAlpha,
             fadeAlpha, fadeAlpha));

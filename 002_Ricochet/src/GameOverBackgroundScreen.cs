@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
 
 #endregion // Using Statements
 
@@ -45,7 +44,7 @@ namespace Ricochet
             if (content == null)
                 content = new ContentManager(ScreenManager.Game.Services, "Content");
 
-            backgroundTexture = content.Load<Texture2D>("images/background4");
+            backgroundTexture = content.Load<Texture2D>("Images/background4");
         }
 
 
@@ -83,7 +82,7 @@ namespace Ricochet
             byte fade = TransitionAlpha;
 
             // No blending, so the texture overwrites whatever was drawn before it.
-            spriteBatch.Begin(SpriteBlendMode.None);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Opaque);
 
             // Draw the background rectangle.
             spriteBatch.Draw(backgroundTexture, fullscreen,

@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -115,7 +114,7 @@ namespace Ricochet
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
             // Begin throws if this batch is already begun.
-            spriteBatch.Begin(SpriteBlendMode.Additive);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);
             // The zero origin makes rotation pivot about the top-left corner.
             spriteBatch.Draw(texture, position, new Rectangle(0,0, frameSize.X, frameSize.Y),
                 color, rotation, Vector2.Zero, scale, SpriteEffects.None, 0f);

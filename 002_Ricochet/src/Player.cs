@@ -4,10 +4,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 
 namespace Ricochet
 {
@@ -363,7 +360,7 @@ namespace Ricochet
                 // is assigned last.
                 if (isCharging) shieldColor = Color.DarkOrange;  //Charge Color
                 if (isShielded) shieldColor = Color.Gold;        //Shield Color
-                spriteBatch.Begin(SpriteBlendMode.Additive);//Draws the Shield
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);//Draws the Shield
                 DrawShield(spriteBatch);                    //Additive Spritebatch
                 spriteBatch.End();
             }

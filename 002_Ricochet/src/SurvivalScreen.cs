@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading;
-using SharedXmlContent;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;

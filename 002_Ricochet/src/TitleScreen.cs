@@ -3,8 +3,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Storage;
-using Microsoft.Xna.Framework.Net;
 
 namespace Ricochet
 {
@@ -61,9 +59,9 @@ namespace Ricochet
             if (content == null)
                 content = new ContentManager(ScreenManager.Game.Services, "Content");
 
-            backgroundTexture = content.Load<Texture2D>("images/titlebackground");
-            backgroundOverlayEnemy = content.Load<Texture2D>("images/basicenemytitle");
-            backgroundOverlayShip = content.Load<Texture2D>("images/shiptitle");
+            backgroundTexture = content.Load<Texture2D>("Images/titlebackground");
+            backgroundOverlayEnemy = content.Load<Texture2D>("Images/basicenemytitle");
+            backgroundOverlayShip = content.Load<Texture2D>("Images/shiptitle");
 
             // Place the background overlay towards the upper right by default for colliding with the ship.
             enemySlidingImg = new SlidingImage(this, backgroundOverlayEnemy, "right", new Point(300 , 249), new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - (backgroundOverlayEnemy.Width + 20), 20f), 4 , 0 , false);
@@ -94,7 +92,7 @@ namespace Ricochet
             Rectangle bounds = new Rectangle(0, 0, 772, 720);
             byte fadeAlpha = TransitionAlpha;
 
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend);
             // A grey tint of fadeAlpha darkens the image toward black; its alpha stays at 255.
             spriteBatch.Draw(backgroundTexture, bounds, new Color(fadeAlpha, fadeAlpha, fadeAlpha));
             spriteBatch.End();

@@ -7,8 +7,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Storage;
-using SharedXmlContent;
 #endregion
 
 namespace Ricochet
@@ -450,10 +448,10 @@ namespace Ricochet
             spriteBatch = new SpriteBatch(ScreenManager.Game.GraphicsDevice);
 
             // Set up the thrusters
-            p1LeftThruster = new Thruster(content.Load<Texture2D>("images/particle"), "thruster", 15);
-            p1RightThruster = new Thruster(content.Load<Texture2D>("images/particle"), "thruster", 15);
-            p2LeftThruster = new Thruster(content.Load<Texture2D>("images/particle"), "thruster", 15);
-            p2RightThruster = new Thruster(content.Load<Texture2D>("images/particle"), "thruster", 15);
+            p1LeftThruster = new Thruster(content.Load<Texture2D>("Images/particle"), "thruster", 15);
+            p1RightThruster = new Thruster(content.Load<Texture2D>("Images/particle"), "thruster", 15);
+            p2LeftThruster = new Thruster(content.Load<Texture2D>("Images/particle"), "thruster", 15);
+            p2RightThruster = new Thruster(content.Load<Texture2D>("Images/particle"), "thruster", 15);
 
             // Load fonts
             statusFont = content.Load<SpriteFont>("Fonts/Motorwerk");
@@ -471,25 +469,25 @@ namespace Ricochet
                 1.0f, "player2");
 
             // Set up player status bars
-            p1MainStatus = new StatusBars(content.Load<Texture2D>("images/mainstatus"),
+            p1MainStatus = new StatusBars(content.Load<Texture2D>("Images/mainstatus"),
                 new Vector2(180, 370), new Point(52,170), false, Color.White);            
-            p1WeaponStatus = new StatusBars(content.Load<Texture2D>("images/weaponCircle"),
+            p1WeaponStatus = new StatusBars(content.Load<Texture2D>("Images/weaponCircle"),
                 new Vector2(190, 475), new Point(41,50), false, Color.Blue);
-            p1BeamStatus = new StatusBars(content.Load<Texture2D>("images/beamstatus"),
+            p1BeamStatus = new StatusBars(content.Load<Texture2D>("Images/beamstatus"),
                 new Vector2(182, 376), new Point(11,0), false, Color.Blue);
-            p1AmmoStatus = new StatusBars(content.Load<Texture2D>("images/ammostatus"),
+            p1AmmoStatus = new StatusBars(content.Load<Texture2D>("Images/ammostatus"),
                 new Vector2(181, 390), new Point(47,0), false, Color.White);
-            p2MainStatus = new StatusBars(content.Load<Texture2D>("images/mainstatus"),
+            p2MainStatus = new StatusBars(content.Load<Texture2D>("Images/mainstatus"),
                 new Vector2(ScreenManager.WindowWidth - 232, 370), new Point(52,170), true, Color.White);
-            p2WeaponStatus = new StatusBars(content.Load<Texture2D>("images/weaponCircle"),
+            p2WeaponStatus = new StatusBars(content.Load<Texture2D>("Images/weaponCircle"),
                 new Vector2(ScreenManager.WindowWidth - 231, 475), new Point(41, 50), true, Color.Blue);
-            p2BeamStatus = new StatusBars(content.Load<Texture2D>("images/beamstatus"),
+            p2BeamStatus = new StatusBars(content.Load<Texture2D>("Images/beamstatus"),
                 new Vector2(ScreenManager.WindowWidth - 193, 376), new Point(11, 0), true, Color.Blue);
-            p2AmmoStatus = new StatusBars(content.Load<Texture2D>("images/ammostatus"),
+            p2AmmoStatus = new StatusBars(content.Load<Texture2D>("Images/ammostatus"),
                 new Vector2(ScreenManager.WindowWidth - 228, 390), new Point(47, 0), true, Color.White);
-            bossStatusBackground = new StatusBars(content.Load<Texture2D>("images/blankbosshealth"),
+            bossStatusBackground = new StatusBars(content.Load<Texture2D>("Images/blankbosshealth"),
                 new Vector2((ScreenManager.Game.GraphicsDevice.Viewport.Width / 2) - 100, ScreenManager.SafeArea.Top + 6), new Point(200,20), false, Color.Silver);
-            bossStatus = new StatusBars(content.Load<Texture2D>("images/bosshealthoverlay"),
+            bossStatus = new StatusBars(content.Load<Texture2D>("Images/bosshealthoverlay"),
                 new Vector2((ScreenManager.Game.GraphicsDevice.Viewport.Width / 2) - 99, ScreenManager.SafeArea.Top + 7), new Point(0,18), false, Color.Red);
 
             // Set up backgrounds
@@ -1348,11 +1346,11 @@ namespace Ricochet
                     {
                         // Bosses explode at scale 1 and regular enemies at scale 5.
                         if ((enemyList[i] is Boss1) || (enemyList[i] is Boss2) || (enemyList[i] is Boss3))
-                            explosionList.Add(new Explosion(content.Load<Texture2D>("images/explode_9"),
+                            explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                             enemyList[i].enemyPosition, 1f));
                         else
                         {
-                            explosionList.Add(new Explosion(content.Load<Texture2D>("images/explode_9"),
+                            explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                             enemyList[i].enemyPosition, 5f));
                         }
                         currentScore += enemyList[i].enemyScore;
@@ -1445,11 +1443,11 @@ namespace Ricochet
                             newLifeCount += enemyList[i].enemyScore;
                             currentScore += enemyList[i].enemyScore;
                             if ((enemyList[i] is Boss1) || (enemyList[i] is Boss2) || (enemyList[i] is Boss3))
-                                explosionList.Add(new Explosion(content.Load<Texture2D>("images/explode_9"),
+                                explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 enemyList[i].enemyPosition, 1f));
                             else
                             {
-                                explosionList.Add(new Explosion(content.Load<Texture2D>("images/explode_9"),
+                                explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 enemyList[i].enemyPosition, 5f));
                             }
                             // Removing by index means enemyList[i] is a different enemy, or past
@@ -1551,7 +1549,7 @@ namespace Ricochet
                             livesRemaining -= 1;
                         }
                         player.Alive = false;
-                        explosionList.Add(new Explosion(content.Load<Texture2D>("images/explode_9"),
+                        explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 player.playerPosition, 1f));
                         player.resetPlayerValues();
                         player.playerPosition = tempStartPosition;
@@ -1580,7 +1578,7 @@ namespace Ricochet
                         livesRemaining -= 1;
                     }
                     player.Alive = false;
-                    explosionList.Add(new Explosion(content.Load<Texture2D>("images/explode_9"),
+                    explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 player.playerPosition, 1f));
                     player.playerPosition = tempStartPosition;
                 }
@@ -1606,7 +1604,7 @@ namespace Ricochet
                     // or not.
                     if (!(enemyList[i] is Boss1) && !(enemyList[i] is Boss2) && !(enemyList[i] is Boss3))
                     {
-                        explosionList.Add(new Explosion(content.Load<Texture2D>("images/explode_9"),
+                        explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 enemyList[i].enemyPosition, 1f));
                         enemyList.RemoveAt(i);
                     }
@@ -1620,7 +1618,7 @@ namespace Ricochet
                         }
                         player.Alive = false;
                         player.resetPlayerValues();
-                        explosionList.Add(new Explosion(content.Load<Texture2D>("images/explode_9"),
+                        explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 player.playerPosition, 1f));
                         player.playerPosition = tempStartPosition;
                     }
@@ -1720,7 +1718,7 @@ namespace Ricochet
             spriteBatch.End();
             // Bullets, beams and explosions use additive blending so their glow brightens what is
             // under them. Enemies and players are drawn in their own batches after this.
-            spriteBatch.Begin(SpriteBlendMode.Additive);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive);
             drawBullets();  
             drawExplosions();
             spriteBatch.End();
