@@ -113,9 +113,8 @@ namespace Ricochet
                 if (currentFrame.X == 3)
                 {
                     currentFrame.X = 0;
-                    // Nothing here stops or deactivates the explosion when rows run out; Active
-                    // must be cleared by the caller, or the source rectangle walks past the
-                    // texture.
+                    // Nothing here stops the explosion when the three rows run out; the caller
+                    // clears Active once the row reaches 3.
                     currentFrame.Y++;
                 }
             }

@@ -1071,9 +1071,9 @@ namespace Ricochet
             foreach (Explosion explosion in explosionList)
             {
                 explosion.Update(gameTime);
-                // An explosion ends when its frame reaches the 4th column and 4th row of the
-                // sheet, at (3,3).
-                if (explosion.cFrame.X == 3 && explosion.cFrame.Y == 3)
+                // An explosion ends once the last of its nine frames, (2,2) on the 3x3 sheet,
+                // has played: the wrap after it moves the frame to row 3.
+                if (explosion.cFrame.Y == 3)
                 {
                     explosion.Active = false;
                 }
