@@ -47,7 +47,7 @@ namespace Ricochet
             }
 
 
-            if (position.X > 0 || position.X < clientBounds.Width)
+            if (position.X > 0 && position.X < clientBounds.Width)
                 isOnscreen = true;
 
             // Approaches at normal speed until it reaches the target column from its entry side.

@@ -52,7 +52,7 @@ namespace Ricochet
             }
 
 
-            if (position.X > 0 || position.X < clientBounds.Width)
+            if (position.X > 0 && position.X < clientBounds.Width)
                 isOnscreen = true;
 
             if (position.X < yStartPosition && comingFromLeft)

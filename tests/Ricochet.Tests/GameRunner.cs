@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Ricochet;
 using Xunit;
+
+// The tests that start a game share one display and one GL context at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Ricochet.Tests
 {
@@ -54,6 +58,29 @@ namespace Ricochet.Tests
         public static GameTime Frame(int milliseconds)
         {
             return new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(milliseconds));
+        }
+
+        /// <summary>
+        /// Flies one enemy through a campaign screen's own update, which moves it and removes it
+        /// once it has been on screen and left, 16 ms a frame; returns where it was each frame it
+        /// was kept.
+        /// </summary>
+        public static List<Vector2> Fly(Game game, Enemy enemy)
+        {
+            CampaignScreen screen = new CampaignScreen();
+            screen.ScreenManager = Manager(game);
+            List<Enemy> enemies = Field<List<Enemy>>(screen, "enemyList");
+            enemies.Add(enemy);
+
+            List<Vector2> path = new List<Vector2>();
+            for (int frame = 0; frame < 3000 && enemies.Contains(enemy); frame++)
+            {
+                path.Add(enemy.enemyPosition);
+                screen.updateEnemies(Frame(16));
+            }
+
+            Assert.DoesNotContain(enemy, enemies);
+            return path;
         }
 
         /// <summary>
