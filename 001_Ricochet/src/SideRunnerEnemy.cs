@@ -62,9 +62,8 @@ namespace Ricochet
                     timeTilSpeedIncrease = 0;
                 }
 
-                // The descent ends when the enemy passes the horizontal centre of the screen, not
-                // at any vertical limit.
-                if (position.X > clientBounds.Width / 2)
+                // The descent ends halfway down the screen, wherever the enemy is across it.
+                if (position.Y > clientBounds.Height / 2)
                     reachedBottom = true;
             }
             else

@@ -32,5 +32,25 @@ namespace Ricochet.Tests
                 }
             }
         }
+
+        [Fact]
+        public void SideRunnersFromEitherSideTraceMirroredArcsOnScreenAndLeave()
+        {
+            using (RicochetGame game = new RicochetGame())
+            {
+                game.RunOneFrame();
+
+                SideRunnerEnemy fromLeft = new SideRunnerEnemy { enemyPosition = new Vector2(-46, -61) };
+                SideRunnerEnemy fromRight = new SideRunnerEnemy { enemyPosition = new Vector2(818, -61) };
+                List<Vector2> leftPath = Fly(game, fromLeft);
+                List<Vector2> rightPath = Fly(game, fromRight);
+
+                Assert.Contains(leftPath, p => p.X > 0 && p.X < 772 && p.Y > 300);
+                Assert.Contains(rightPath, p => p.X > 0 && p.X < 772 && p.Y > 300);
+                // Both climb back out of the top, each where the other would be in a mirror.
+                Assert.True(fromLeft.enemyPosition.Y < -100 && fromRight.enemyPosition.Y < -100);
+                Assert.Equal(772, fromLeft.enemyPosition.X + fromRight.enemyPosition.X, 2);
+            }
+        }
     }
 }
