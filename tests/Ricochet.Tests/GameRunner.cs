@@ -28,8 +28,8 @@ namespace Ricochet.Tests
         }
 
         /// <summary>
-        /// Runs whole frames, update and draw, until the condition holds; fails after ten seconds
-        /// of frames.
+        /// Runs whole frames, update and draw, until the condition holds; fails after 600 frames
+        /// (ten seconds at 60 frames a second).
         /// </summary>
         public static void RunUntil(Game game, Func<bool> condition)
         {
