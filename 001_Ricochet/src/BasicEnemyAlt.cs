@@ -92,8 +92,8 @@ namespace Ricochet
                     }
                     //Firing bullets after a certain amt of time
                     bulletCount += gameTime.ElapsedGameTime.Milliseconds;
-                    // Fires once a second; bulletDelay is not used here.
-                    if (bulletCount > 1000)
+                    // Fires every bulletDelay ms: a second, less the modifier.
+                    if (bulletCount > bulletDelay)
                     {
                         bPosition.X = position.X + 21;
                         bPosition.Y = position.Y + 22;

@@ -213,7 +213,7 @@ namespace Ricochet
 
                     bulletCount += gameTime.ElapsedGameTime.Milliseconds;
 
-                    if (bulletCount > 500)
+                    if (bulletCount > bulletDelay)
                     {
                         bulletCount = 0;
                         fire = true;

@@ -43,7 +43,7 @@ namespace Ricochet
 
             bulletCount+=gameTime.ElapsedGameTime.Milliseconds;
 
-            if (bulletCount > 500) //fire after 0.5 seconds
+            if (bulletCount > bulletDelay) //fire after bulletDelay, 0.5 seconds less the modifier
             {
                 bulletCount = 0;
                 fire = true;

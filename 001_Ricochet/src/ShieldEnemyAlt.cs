@@ -50,7 +50,7 @@ namespace Ricochet
             this.stopPosition = stopPosition;
             speed = 3 + speedModifier;
             health = 1 + healthModifier;
-            // bulletDelay is set, but Update fires on a fixed 1500 ms count.
+            // Update fires each time bulletDelay has passed.
             bulletDelay = 1500 - bulletDelayModifier;
            
         }
@@ -111,7 +111,7 @@ namespace Ricochet
 
                 // Bullets start only after the first second at the stop line.
                 bulletCount += gameTime.ElapsedGameTime.Milliseconds;
-                if (bulletCount > 1500)
+                if (bulletCount > bulletDelay)
                 {
                     bPosition.X = position.X + 30;
                     bPosition.Y = position.Y + 80;

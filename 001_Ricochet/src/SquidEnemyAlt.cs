@@ -33,7 +33,7 @@ namespace Ricochet
             this.stopPosition = stopPosition;
             speed = 3 + speedModifier;
             health = 1 + healthModifier;
-            // bulletDelay is set, but Update checks a fixed 3000 ms.
+            // Update fires the laser once bulletDelay has passed.
             bulletDelay = 3000 - bulletDelayModifier;
 
         }
@@ -93,15 +93,15 @@ namespace Ricochet
                     if (rotation >= .7f || rotation <= -.7f)
                         laserStart = true;
                 }
-                // 90 firing frames make one burst; the counter reset then forces another 3 second
-                // wait.
+                // 90 firing frames make one burst; the counter reset then forces another bulletDelay
+                // wait, 3 seconds less the modifier.
                 if (usefulInt == 90)
                 {
                     bulletCount = 0;
                     usefulInt = 0;
                 }
                 bulletCount += gameTime.ElapsedGameTime.Milliseconds;
-                if (bulletCount > 3000 && laserStart)
+                if (bulletCount > bulletDelay && laserStart)
                 {
                     usefulInt += 1;
                     fire = true;

@@ -58,7 +58,7 @@ namespace Ricochet
             {
                 bulletCount += gameTime.ElapsedGameTime.Milliseconds;
 
-                if (bulletCount > 500)
+                if (bulletCount > bulletDelay)
                 {
                     // Set for this single frame only; the next Update clears it, and movingDown
                     // going false stops it being set again.
