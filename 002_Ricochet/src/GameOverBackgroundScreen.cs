@@ -48,6 +48,15 @@ namespace Ricochet
         }
 
 
+        /// <summary>
+        /// Unloads this screen's content once the screen is removed.
+        /// </summary>
+        public override void UnloadContent()
+        {
+            content.Unload();
+        }
+
+
         #endregion
 
         #region Update and Draw

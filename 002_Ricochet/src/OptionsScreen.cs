@@ -23,14 +23,14 @@ namespace Ricochet
         string[] backgroundColors =  { "White", "Red", "Green", "Blue", "Orange", "Yellow" };
         MenuEntry controlsMenuEntry;
         MenuEntry backMenuEntry;
-        private int sideBarColor;
+        private static int sideBarColor;
 		public OptionsScreen()
 			: base("Options", new Vector2 ( 455, 560 ), new Vector2(500, 510))
 		{
 			// Create our menu entries.
 			colorMenuEntry = new MenuEntry( string.Empty );
-			// sideBarColor still holds its default of 0 here, so the entry reads "Sidebar Color:
-			// White".
+			// sideBarColor is kept from the last options screen, so the entry names the colour the
+			// sidebars already have.
 			SetMenuEntryText ();
 
 			controlsMenuEntry = new MenuEntry("Control Settings");
@@ -38,7 +38,6 @@ namespace Ricochet
 
 			// Hook up menu event handlers.
 			
-			sideBarColor = 0;
 			colorMenuEntry.Selected += ColorMenuEntrySelected;
 			controlsMenuEntry.Selected += ControlsMenuEntrySelected;
 			backMenuEntry.Selected += BackMenuEntrySelected;

@@ -167,7 +167,7 @@ namespace Ricochet
 
             if (origin.Equals("right"))
             {
-                position.X = 400 + texture.Width;
+                position.X = screenManager.GraphicsDevice.Viewport.Width;
                 position.Y = destinationPosition.Y;
             }
             positionInitialized = true;

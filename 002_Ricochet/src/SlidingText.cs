@@ -140,7 +140,7 @@ namespace Ricochet
 
             if (origin.Equals("right"))
             {
-                position.X = 300 + fontSize.X;
+                position.X = screenManager.GraphicsDevice.Viewport.Width;
             }
             positionInitialized = true;
         }

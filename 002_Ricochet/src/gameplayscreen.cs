@@ -1361,8 +1361,9 @@ namespace Ricochet
                     }
                 }
             }
-            // Removal at i skips the following bullet until the next frame.
-            for (int i = 0; i < playerBulletList.Count; i++)
+            // Walking back from the end, a removal at i skips no bullet, so a spent one cannot be set
+            // active again next frame.
+            for (int i = playerBulletList.Count - 1; i >= 0; i--)
             {
                 if (!playerBulletList[i].isActive)
                     playerBulletList.RemoveAt(i);
@@ -1475,7 +1476,7 @@ namespace Ricochet
             }
 
             // Remove Dead Bullets
-            for (int i = 0; i < bulletList.Count; i++)
+            for (int i = bulletList.Count - 1; i >= 0; i--)
             {
                 // Only bullets that were both reflected and spent are removed here. Other inactive
                 // bullets are removed in updateEnemyBullets.

@@ -39,11 +39,7 @@ namespace Ricochet.Tests
             {
                 game.RunOneFrame();
                 ScreenManager manager = Manager(game);
-                manager.GameModeState = GameMode.Campaign;
-                manager.AddScreen(new DifficultySelectScreen(), PlayerIndex.One);
-                Press(Top(game), Keys.Enter);
-                RunUntil(game, () => manager.GetScreens().Length == 1 && Top(game) is CampaignScreen);
-                CampaignScreen campaign = (CampaignScreen)Top(game);
+                CampaignScreen campaign = Start<CampaignScreen>(game, GameMode.Campaign);
                 Assert.Equal(1, manager.CurrentLevel);
 
                 Field<List<Enemy>>(campaign, "enemyList").Clear();

@@ -53,6 +53,20 @@ namespace Ricochet.Tests
         }
 
         /// <summary>
+        /// Starts a mode from its Difficulty menu on Free Play and returns its play screen once the
+        /// loading screen has gone.
+        /// </summary>
+        public static T Start<T>(Game game, GameMode mode) where T : GamePlayScreen
+        {
+            ScreenManager manager = Manager(game);
+            manager.GameModeState = mode;
+            manager.AddScreen(new DifficultySelectScreen(), PlayerIndex.One);
+            Press(Top(game), Keys.Enter);
+            RunUntil(game, () => manager.GetScreens().Length == 1 && Top(game) is T);
+            return (T)Top(game);
+        }
+
+        /// <summary>
         /// A GameTime for one update of the given length.
         /// </summary>
         public static GameTime Frame(int milliseconds)
@@ -84,11 +98,15 @@ namespace Ricochet.Tests
         }
 
         /// <summary>
-        /// The play screens keep their enemy and explosion lists to themselves.
+        /// The screens keep their lists, entries and images to themselves; the field may be
+        /// declared on a base class.
         /// </summary>
         public static T Field<T>(object owner, string name)
         {
-            return (T)typeof(GamePlayScreen).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+            FieldInfo field = null;
+            for (Type type = owner.GetType(); field == null; type = type.BaseType)
+                field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            return (T)field.GetValue(owner);
         }
     }
 }

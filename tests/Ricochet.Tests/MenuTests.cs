@@ -1,3 +1,4 @@
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Ricochet;
 using Xunit;
@@ -56,6 +57,26 @@ namespace Ricochet.Tests
                 Press(Top(game), Keys.Down, Keys.Down, Keys.Enter);
                 Assert.Equal(GameMode.Tutorial, manager.GameModeState);
                 RunUntil(game, () => manager.GetScreens().Length == 1 && Top(game) is TutorialScreen);
+            }
+        }
+
+        [Fact]
+        public void ArtAndTextFromTheRightStartPastTheRightEdge()
+        {
+            using (RicochetGame game = new RicochetGame())
+            {
+                game.RunOneFrame();
+                int width = game.GraphicsDevice.Viewport.Width;
+
+                // The title's enemy art comes in 4 pixels a step, a sliding text 10.
+                TitleScreen title = new TitleScreen();
+                Manager(game).AddScreen(title, null);
+                title.Update(Frame(16), false, false);
+                Assert.Equal(width - 4, Field<Vector2>(Field<SlidingImage>(title, "enemySlidingImg"), "position").X);
+
+                SlidingText text = new SlidingText(title, "Stage 1 Start!", "right", 10, 3000, 200, true);
+                text.Update(Frame(16));
+                Assert.Equal(width - 10, text.PositionX);
             }
         }
     }
