@@ -5,8 +5,8 @@ namespace Ricochet
 {
     /// <summary>
     /// Writes an enemy of a level file in the order XmlEnemy.ReadContent reads it: position,
-    /// texture asset, spawn time, stop position. TReader, the type's reader in 001_Ricochet, builds
-    /// the enemy at run time and loads its textures.
+    /// texture asset, spawn time, stop position. TReader, the type's reader in RicochetEnemies,
+    /// builds the enemy at run time and loads its textures.
     /// </summary>
     public class XmlEnemyWriter<TEnemy, TReader> : ContentTypeWriter<TEnemy> where TEnemy : XmlEnemy
     {
