@@ -7,8 +7,8 @@ namespace Ricochet
 {
     class DifficultySelectScreen : MenuScreen
     {
-        CampaignScreen playScreen;
-        SurvivalScreen playScreen2;
+        CampaignScreen campaignScreen;
+        SurvivalScreen survivalScreen;
 
         /// <summary>
         /// Constructor, sets up difficuty select screen
@@ -28,8 +28,8 @@ namespace Ricochet
 
             // Both play screens are built up front so each handler can set lives before loading
             // whichever one the current game mode picks.
-            playScreen = new CampaignScreen();                          //initializes a campaign game
-            playScreen2 = new SurvivalScreen();
+            campaignScreen = new CampaignScreen();                      //initializes a campaign game
+            survivalScreen = new SurvivalScreen();
 
             MenuEntries.Add(freePlayMenu);
             MenuEntries.Add(easyMenu);
@@ -43,11 +43,11 @@ namespace Ricochet
         void freePlayMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             //sets player difficulty stats
-            playScreen.P1LivesRemaining = 999;
+            campaignScreen.P1LivesRemaining = 999;
             // Lives are set for both players and both modes, whatever the player count or mode.
-            playScreen.P2LivesRemaining = 999;
-            playScreen2.P1LivesRemaining = 999;
-            playScreen2.P2LivesRemaining = 999;
+            campaignScreen.P2LivesRemaining = 999;
+            survivalScreen.P1LivesRemaining = 999;
+            survivalScreen.P2LivesRemaining = 999;
 
 
             // The difficulty is stored on the manager so other screens can read it.
@@ -57,9 +57,9 @@ namespace Ricochet
             // GameModeState must be set before this screen is used; any mode other than Campaign
             // loads the survival screen.
             if (ScreenManager.GameModeState == GameMode.Campaign)
-                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, playScreen);
+                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, campaignScreen);
             else
-                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, playScreen2);
+                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, survivalScreen);
         }
 
         /// <summary>
@@ -68,18 +68,18 @@ namespace Ricochet
         void easyMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             //sets player difficulty stats
-            playScreen.P1LivesRemaining = 15;
+            campaignScreen.P1LivesRemaining = 15;
             // Easy gives each player 15 lives.
-            playScreen.P2LivesRemaining = 15;
-            playScreen2.P1LivesRemaining = 15;
-            playScreen2.P2LivesRemaining = 15;
+            campaignScreen.P2LivesRemaining = 15;
+            survivalScreen.P1LivesRemaining = 15;
+            survivalScreen.P2LivesRemaining = 15;
 
             ScreenManager.CurrentDifficultyState = Difficulty.Easy;
             ScreenManager.CurrentLevel = 1;
             if (ScreenManager.GameModeState == GameMode.Campaign)
-                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, playScreen);
+                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, campaignScreen);
             else
-                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, playScreen2);
+                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, survivalScreen);
         }
 
         /// <summary>
@@ -88,18 +88,18 @@ namespace Ricochet
         void normalMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             //sets player difficulty stats
-            playScreen.P1LivesRemaining = 10;
+            campaignScreen.P1LivesRemaining = 10;
             // Normal gives each player 10 lives.
-            playScreen.P2LivesRemaining = 10;
-            playScreen2.P1LivesRemaining = 10;
-            playScreen2.P2LivesRemaining = 10;
+            campaignScreen.P2LivesRemaining = 10;
+            survivalScreen.P1LivesRemaining = 10;
+            survivalScreen.P2LivesRemaining = 10;
 
             ScreenManager.CurrentDifficultyState = Difficulty.Normal;
             ScreenManager.CurrentLevel = 1;
             if (ScreenManager.GameModeState == GameMode.Campaign)
-                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, playScreen);
+                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, campaignScreen);
             else
-                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, playScreen2);
+                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, survivalScreen);
         }
 
         /// <summary>
@@ -108,18 +108,18 @@ namespace Ricochet
         void hardMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             //sets player difficulty stats
-            playScreen.P1LivesRemaining = 5;
+            campaignScreen.P1LivesRemaining = 5;
             // Hard gives each player 5 lives.
-            playScreen.P2LivesRemaining = 5;
-            playScreen2.P1LivesRemaining = 5;
-            playScreen2.P2LivesRemaining = 5;
+            campaignScreen.P2LivesRemaining = 5;
+            survivalScreen.P1LivesRemaining = 5;
+            survivalScreen.P2LivesRemaining = 5;
 
             ScreenManager.CurrentDifficultyState = Difficulty.Hard;
             ScreenManager.CurrentLevel = 1;
             if (ScreenManager.GameModeState == GameMode.Campaign)
-                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, playScreen);
+                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, campaignScreen);
             else
-                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, playScreen2);
+                LoadingScreen.Load(ScreenManager, true, e.PlayerIndex, survivalScreen);
         }
     }
 }

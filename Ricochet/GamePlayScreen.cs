@@ -1491,7 +1491,7 @@ namespace Ricochet
         /// can be killed by several sources in one frame.
         /// </summary>
         public void collisionCheck(GameTime gameTime, ref Player player, ref int livesRemaining, ref int respawnTime,
-            ref int respawnDrawTime, ref int respawnOffFlashTime, ref int respawnOnFlashTime, ref Vector2 tempStartPosition,
+            ref int respawnDrawTime, ref int respawnOffFlashTime, ref int respawnOnFlashTime, ref Vector2 startPosition,
             ref Thruster leftThruster, ref Thruster rightThruster, ref int chargeDelay)
         {
             player.BeingPulledIn = false;
@@ -1553,7 +1553,7 @@ namespace Ricochet
                         explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 player.playerPosition, 1f));
                         player.resetPlayerValues();
-                        player.playerPosition = tempStartPosition;
+                        player.playerPosition = startPosition;
                     }
                 }
             }
@@ -1581,7 +1581,7 @@ namespace Ricochet
                     player.Alive = false;
                     explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 player.playerPosition, 1f));
-                    player.playerPosition = tempStartPosition;
+                    player.playerPosition = startPosition;
                 }
             }
             for (int i = 0; i < enemyList.Count; i++)
@@ -1621,7 +1621,7 @@ namespace Ricochet
                         player.resetPlayerValues();
                         explosionList.Add(new Explosion(content.Load<Texture2D>("Images/explode_9"),
                                 player.playerPosition, 1f));
-                        player.playerPosition = tempStartPosition;
+                        player.playerPosition = startPosition;
                     }
                 }
             }

@@ -213,7 +213,7 @@ namespace Ricochet
             Vector2 origin = font.MeasureString(menuTitle) / 2;
 
             Color color = Color.White;
-            float flashingTextSize = 1.25f;
+            float titleScale = 1.25f;
 
             // Animate the title coming in.
             if (ScreenState == ScreenState.TransitionOn)
@@ -223,7 +223,7 @@ namespace Ricochet
 
             // Draw
             spriteBatch.DrawString(font, menuTitle, tposition, color, 0,
-                origin, flashingTextSize, SpriteEffects.None, 0);
+                origin, titleScale, SpriteEffects.None, 0);
 
             spriteBatch.End();
         }

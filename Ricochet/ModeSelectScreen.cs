@@ -8,7 +8,7 @@ namespace Ricochet
     class ModeSelectScreen : MenuScreen
     {
         MenuEntry campaignMenuEntry;
-        MenuEntry freePlayMenuEntry;
+        MenuEntry survivalMenuEntry;
         MenuEntry tutorialMenuEntry;
         MenuEntry optionsMenuEntry;
 
@@ -19,18 +19,18 @@ namespace Ricochet
         {
 
             campaignMenuEntry = new MenuEntry("Campaign");
-            freePlayMenuEntry = new MenuEntry("Survival");
+            survivalMenuEntry = new MenuEntry("Survival");
             tutorialMenuEntry = new MenuEntry("Tutorial");
             optionsMenuEntry = new MenuEntry("Options");
 
             campaignMenuEntry.Selected += campaignMenuEntrySelected;
-            freePlayMenuEntry.Selected += freePlayMenuEntrySelected;
+            survivalMenuEntry.Selected += survivalMenuEntrySelected;
             tutorialMenuEntry.Selected += tutorialMenuEntrySelected;
             optionsMenuEntry.Selected += optionsMenuEntrySelected;
 
             // This adding order is the on-screen order: Campaign, Survival, Tutorial, Options.
             MenuEntries.Add(campaignMenuEntry);
-            MenuEntries.Add(freePlayMenuEntry);
+            MenuEntries.Add(survivalMenuEntry);
             MenuEntries.Add(tutorialMenuEntry);
             MenuEntries.Add(optionsMenuEntry);
         }
@@ -44,7 +44,7 @@ namespace Ricochet
             ScreenManager.AddScreen(new PlayerSelectScreen(), ControllingPlayer);
         }
 
-        void freePlayMenuEntrySelected(object sender, PlayerIndexEventArgs e)
+        void survivalMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             ScreenManager.GameModeState = GameMode.Survival;
 

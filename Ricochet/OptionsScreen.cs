@@ -16,21 +16,21 @@ namespace Ricochet
     {
 		MenuEntry colorMenuEntry;
         /// <summary>
-        /// The index sideBarColor points into this list, and SetBackgroundColor matches these exact
-        /// names. A name added here without a matching branch changes only the menu text, not the
-        /// colour.
+        /// The index sideBarColorIndex points into this list, and SetBackgroundColor matches these
+        /// exact names. A name added here without a matching branch changes only the menu text, not
+        /// the colour.
         /// </summary>
         string[] backgroundColors =  { "White", "Red", "Green", "Blue", "Orange", "Yellow" };
         MenuEntry controlsMenuEntry;
         MenuEntry backMenuEntry;
-        private static int sideBarColor;
+        private static int sideBarColorIndex;
 		public OptionsScreen()
 			: base("Options", new Vector2 ( 455, 560 ), new Vector2(500, 510))
 		{
 			// Create our menu entries.
 			colorMenuEntry = new MenuEntry( string.Empty );
-			// sideBarColor is kept from the last options screen, so the entry names the colour the
-			// sidebars already have.
+			// sideBarColorIndex is kept from the last options screen, so the entry names the colour
+			// the sidebars already have.
 			SetMenuEntryText ();
 
 			controlsMenuEntry = new MenuEntry("Control Settings");
@@ -49,7 +49,7 @@ namespace Ricochet
 		}
         void SetMenuEntryText()
         {
-            colorMenuEntry.Text = "Sidebar Color: " + backgroundColors[sideBarColor];
+            colorMenuEntry.Text = "Sidebar Color: " + backgroundColors[sideBarColorIndex];
         }
 
         /// <summary>
@@ -58,27 +58,27 @@ namespace Ricochet
         /// </summary>
         void SetBackgroundColor()
         {
-            if (backgroundColors[sideBarColor].Equals("White"))
+            if (backgroundColors[sideBarColorIndex].Equals("White"))
             {
                 this.ScreenManager.SideBarColor = Color.White;
             }
-            if (backgroundColors[sideBarColor].Equals("Red"))
+            if (backgroundColors[sideBarColorIndex].Equals("Red"))
             {
                 this.ScreenManager.SideBarColor = Color.Red;
             }
-            if (backgroundColors[sideBarColor].Equals("Green"))
+            if (backgroundColors[sideBarColorIndex].Equals("Green"))
             {
                 this.ScreenManager.SideBarColor = Color.Green;
             }
-            if (backgroundColors[sideBarColor].Equals("Blue"))
+            if (backgroundColors[sideBarColorIndex].Equals("Blue"))
             {
                 this.ScreenManager.SideBarColor = Color.Blue;
             }
-            if (backgroundColors[sideBarColor].Equals("Orange"))
+            if (backgroundColors[sideBarColorIndex].Equals("Orange"))
             {
                 this.ScreenManager.SideBarColor = Color.Orange;
             }
-            if (backgroundColors[sideBarColor].Equals("Yellow"))
+            if (backgroundColors[sideBarColorIndex].Equals("Yellow"))
             {
                 this.ScreenManager.SideBarColor = Color.Yellow;
             }
@@ -97,7 +97,7 @@ namespace Ricochet
         void ColorMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
             // Current settings.
-            sideBarColor = (sideBarColor + 1) % backgroundColors.Length;
+            sideBarColorIndex = (sideBarColorIndex + 1) % backgroundColors.Length;
            
             // Refresh the text to reflect the new setting.
             SetMenuEntryText();

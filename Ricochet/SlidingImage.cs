@@ -24,7 +24,7 @@ namespace Ricochet
         private int speed;
         private int waitTime;
         private bool willTransitionOff;
-        private bool removeText;
+        private bool removeImage;
 
         public SlidingImage(Screen screen, Texture2D texture, string origin, Point frameSize, Vector2 destinationPosition, int speed, int waitTime, bool willTransitionOff)
         {
@@ -38,7 +38,7 @@ namespace Ricochet
             this.frameSize = frameSize;
             this.destinationPosition = destinationPosition;
             positionInitialized = false;
-            removeText = false;
+            removeImage = false;
         }
 
         public virtual void Update(GameTime gameTime)
@@ -122,7 +122,7 @@ namespace Ricochet
             if (waitTime < 0 && (position.X > screenManager.GraphicsDevice.Viewport.Width
                 || position.X < -texture.Width || position.Y > screenManager.GraphicsDevice.Viewport.Height || position.Y < -texture.Height))
             {
-                removeText = true;
+                removeImage = true;
             }
         }
 

@@ -33,27 +33,27 @@ namespace Ricochet
                 particleList.Add(particle);
             }
 
-            foreach (var me in particleList)
+            foreach (var particle in particleList)
             {
-                me.Update(gameTime, clientBounds);
+                particle.Update(gameTime, clientBounds);
                 // Particles stay white for 20 ticks of Time, then take the weapon's colour; an
                 // unlisted weapon name keeps them white.
-                if (me.Time > 20 && weapon.Equals("none")) me.PColor = Color.Blue;
-                if (me.Time > 20 && weapon.Equals("basic")) me.PColor = Color.Green;
-                if (me.Time > 20 && weapon.Equals("spread")) me.PColor = Color.Red;
-                if (me.Time > 20 && weapon.Equals("laser")) me.PColor = Color.LightBlue;
-                if (me.Time > 20 && weapon.Equals("charge")) me.PColor = Color.DarkOrange;
-                if (me.Time > 20 && weapon.Equals("shield")) me.PColor = Color.Gold;
-                if (me.Time > 20 && weapon.Equals("wormhole")) me.PColor = Color.Purple;
+                if (particle.Time > 20 && weapon.Equals("none")) particle.PColor = Color.Blue;
+                if (particle.Time > 20 && weapon.Equals("basic")) particle.PColor = Color.Green;
+                if (particle.Time > 20 && weapon.Equals("spread")) particle.PColor = Color.Red;
+                if (particle.Time > 20 && weapon.Equals("laser")) particle.PColor = Color.LightBlue;
+                if (particle.Time > 20 && weapon.Equals("charge")) particle.PColor = Color.DarkOrange;
+                if (particle.Time > 20 && weapon.Equals("shield")) particle.PColor = Color.Gold;
+                if (particle.Time > 20 && weapon.Equals("wormhole")) particle.PColor = Color.Purple;
                 // After 60 ticks a particle is sent back to the current origin, so the trail
                 // follows the ship without reallocating.
-                if (me.Time > 60)
+                if (particle.Time > 60)
                 {
-                    me.Position = origin;
-                    me.VelocityX = rnd.Next(-5, 5);
-                    me.VelocityY = rnd.Next(1, 5);
-                    me.Time = 0;
-                    me.PColor = Color.White;
+                    particle.Position = origin;
+                    particle.VelocityX = rnd.Next(-5, 5);
+                    particle.VelocityY = rnd.Next(1, 5);
+                    particle.Time = 0;
+                    particle.PColor = Color.White;
                 }
             }
         }

@@ -43,7 +43,7 @@ namespace Ricochet
         protected int bulletDelay;
         protected int collisionrectYOffset;
         protected int collisionrectXOffset;
-        protected int usefulInt;
+        protected int burstFrameCount;
         protected int positionModifierX;
         protected int positionModifierY;
         protected int stopPosition;
@@ -117,10 +117,10 @@ namespace Ricochet
         }
 
         [ContentSerializerIgnore]
-        public int NeedUse
+        public int BurstFrameCount
         {
-            get { return usefulInt; }
-            set { usefulInt = value; }
+            get { return burstFrameCount; }
+            set { burstFrameCount = value; }
         }
 
         /// <summary>

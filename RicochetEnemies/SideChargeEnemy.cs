@@ -10,7 +10,7 @@ namespace Ricochet
     /// </summary>
     public class SideChargeEnemy : ChargeEnemy
     {
-        private float yStartPosition;
+        private float targetColumn;
         private bool comingFromLeft;
 
         public SideChargeEnemy() : base()
@@ -25,7 +25,7 @@ namespace Ricochet
             isOnscreen = false;
             health = 1;
 
-            yStartPosition = 20;
+            targetColumn = 20;
             comingFromLeft = true;
         }
 
@@ -38,12 +38,12 @@ namespace Ricochet
             if (!isOnscreen && position.X < 0)
             {
                 comingFromLeft = true;
-                yStartPosition = 20;
+                targetColumn = 20;
             }
             else if (!isOnscreen && position.X > 771)
             {
                 comingFromLeft = false;
-                yStartPosition = clientBounds.Width - 60;
+                targetColumn = clientBounds.Width - 60;
             }
 
 
@@ -51,11 +51,11 @@ namespace Ricochet
                 isOnscreen = true;
 
             // Approaches at normal speed until it reaches the target column from its entry side.
-            if (position.X < yStartPosition && comingFromLeft)
+            if (position.X < targetColumn && comingFromLeft)
             {
                 position.X+=speed;
             }
-            else if (position.X > yStartPosition && !comingFromLeft)
+            else if (position.X > targetColumn && !comingFromLeft)
             {
                 position.X-=speed;
             }

@@ -10,7 +10,7 @@ namespace Ricochet
     /// </summary>
     public class SideChargeEnemyAlt : ChargeEnemyAlt
     {
-        private float yStartPosition;
+        private float targetColumn;
         private bool comingFromLeft;
 
         public SideChargeEnemyAlt(int speedModifier, int healthModifier, int bulletDelayModifier, int stopPosition, Vector2 position, Texture2D texture) : 
@@ -24,7 +24,7 @@ namespace Ricochet
             fire = false;
             isOnscreen = false;
             textureAsset = "Images/lcharger";
-            yStartPosition = 20;
+            targetColumn = 20;
             comingFromLeft = true;
 
             this.stopPosition = stopPosition; //take relative stop position and use it
@@ -42,24 +42,24 @@ namespace Ricochet
             if (!isOnscreen && position.X < 0)
             {
                 comingFromLeft = true;
-                yStartPosition = 20;
+                targetColumn = 20;
             }
             else if (!isOnscreen && position.X > 771)
             {
                 comingFromLeft = false;
                 // For a screen 800 pixels wide the target column is 740.
-                yStartPosition = clientBounds.Width - 60;
+                targetColumn = clientBounds.Width - 60;
             }
 
 
             if (position.X > 0 && position.X < clientBounds.Width)
                 isOnscreen = true;
 
-            if (position.X < yStartPosition && comingFromLeft)
+            if (position.X < targetColumn && comingFromLeft)
             {
                 position.X+=speed;
             }
-            else if (position.X > yStartPosition && !comingFromLeft)
+            else if (position.X > targetColumn && !comingFromLeft)
             {
                 position.X-=speed;
             }

@@ -25,7 +25,7 @@ namespace Ricochet
             bulletCount = 0;
             score = 10;
             fire = false;
-            usefulInt = 0;
+            burstFrameCount = 0;
             collisionrectYOffset = 0;
             collisionrectXOffset = 0;
             isOnscreen = false;
@@ -91,15 +91,15 @@ namespace Ricochet
                 }
                 // After 90 firing frames the burst ends and another 3 seconds must pass before the
                 // next one.
-                if (usefulInt == 90)
+                if (burstFrameCount == 90)
                 {
                     bulletCount = 0;
-                    usefulInt = 0;
+                    burstFrameCount = 0;
                 }
                 bulletCount += gameTime.ElapsedGameTime.Milliseconds;
                 if (bulletCount > 3000 && laserStart)
                 {
-                    usefulInt += 1;
+                    burstFrameCount += 1;
                     fire = true;
                     // onScreenTime only advances while firing, so the 7200 ms limit counts laser
                     // time, not time onscreen.

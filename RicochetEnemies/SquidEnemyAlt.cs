@@ -25,7 +25,7 @@ namespace Ricochet
             bulletCount = 0;
             score = 10;
             fire = false;
-            usefulInt = 0;
+            burstFrameCount = 0;
             collisionrectYOffset = 0;
             collisionrectXOffset = 0;
             isOnscreen = false;
@@ -95,15 +95,15 @@ namespace Ricochet
                 }
                 // 90 firing frames make one burst; the counter reset then forces another bulletDelay
                 // wait, 3 seconds less the modifier.
-                if (usefulInt == 90)
+                if (burstFrameCount == 90)
                 {
                     bulletCount = 0;
-                    usefulInt = 0;
+                    burstFrameCount = 0;
                 }
                 bulletCount += gameTime.ElapsedGameTime.Milliseconds;
                 if (bulletCount > bulletDelay && laserStart)
                 {
-                    usefulInt += 1;
+                    burstFrameCount += 1;
                     fire = true;
                     // onScreenTime advances only during firing, so the 7200 ms limit measures
                     // laser time.
