@@ -221,8 +221,6 @@ namespace Ricochet
             // Both players start on controller one until reassigned.
             player2 = PlayerIndex.One;
 
-            // This value is read and not used.
-            int para = Game.GraphicsDevice.Viewport.Width;
             viewport = Game.GraphicsDevice.Viewport;                //width of the viewport for the game
             prevViewport = Game.GraphicsDevice.Viewport;            //saving width of viewport now
             // The title safe area comes from the full viewport, before it is narrowed.

@@ -35,16 +35,11 @@ namespace Ricochet
         public override void Update(GameTime gameTime, Rectangle clientBounds)
         {
             base.Update(gameTime, clientBounds);
-            // origSpeed and delay are assigned here but do not affect movement or timing.
-            float origSpeed = speed;
             rotationPoint.X = texture.Width / 2;
             rotationPoint.Y = texture.Height / 2;
             fire = false;
-            double delay = 3.0;
             if (position.Y > 0)
                 isOnscreen = true;
-            if (spawnTime % 2 == 0)
-                delay = 2.0;
             // Descent stops on the first frame at or past stopPosition, so the squid may end a few
             // pixels below it.
             if (position.Y < stopPosition)
@@ -53,7 +48,6 @@ namespace Ricochet
             {
                 if (position.Y >= stopPosition)
                 {
-                    origSpeed = 0;
                     // Squids on the left half tilt negative and those on the right positive,
                     // capped near 0.8 radians at 0.01 per frame.
                     if (position.X < clientBounds.Width / 2)
@@ -63,7 +57,7 @@ namespace Ricochet
                         { }
                         else
                         {
-                            rotation -= (float).01;
+                            rotation -= .01f;
                         }
                         collisionrectYOffset = 20;
                         collisionrectXOffset = -32;
@@ -77,7 +71,7 @@ namespace Ricochet
                         { }
                         else
                         {
-                            rotation += (float).01;
+                            rotation += .01f;
                         }
                         collisionrectYOffset = 20;
                         collisionrectXOffset = -40;

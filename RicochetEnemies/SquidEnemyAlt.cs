@@ -41,15 +41,11 @@ namespace Ricochet
         public override void Update(GameTime gameTime, Rectangle clientBounds)
         {
             base.Update(gameTime, clientBounds);
-            float origSpeed = speed;
             rotationPoint.X = texture.Width / 2;
             rotationPoint.Y = texture.Height / 2;
             fire = false;
-            double delay = 3.0;
             if (position.Y > 0)
                 isOnscreen = true;
-            if (spawnTime % 2 == 0)
-                delay = 2.0;
             // Descent stops on the first frame at or past stopPosition, so the squid may end a few
             // pixels below it.
             if (position.Y < stopPosition)
@@ -58,7 +54,6 @@ namespace Ricochet
             {
                 if (position.Y >= stopPosition)
                 {
-                    origSpeed = 0;
                     // Left half tilts negative and right half positive, 0.01 radians per frame up
                     // to about 0.8.
                     if (position.X < clientBounds.Width / 2)
@@ -68,7 +63,7 @@ namespace Ricochet
                         { }
                         else
                         {
-                            rotation -= (float).01;
+                            rotation -= .01f;
                         }
                         collisionrectYOffset = 20;
                         collisionrectXOffset = -32;
@@ -82,7 +77,7 @@ namespace Ricochet
                         { }
                         else
                         {
-                            rotation += (float).01;
+                            rotation += .01f;
                         }
                         collisionrectYOffset = 20;
                         collisionrectXOffset = -40;
