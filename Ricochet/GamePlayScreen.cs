@@ -1037,9 +1037,9 @@ namespace Ricochet
                             }
                         }
 
-                        // 146 matches originalAmmoStatusHeight, so a captured weapon always starts
-                        // with a full ammo bar whatever its bullet count.
-                        ammoStatus.StatusBarHeight = 146;
+                        // A captured weapon always starts with a full ammo bar whatever its bullet
+                        // count.
+                        ammoStatus.StatusBarHeight = (int)originalAmmoStatusHeight;
                         player.canShoot = true;
                         newLifeCount += enemyList[i].enemyScore;
                         currentScore += enemyList[i].enemyScore;
@@ -1460,7 +1460,7 @@ namespace Ricochet
                             if (!player.canUseTractorBeam && player.bulletCount == 0)
                             {
                                 killCount += 1;
-                                if (beamStatus.StatusBarHeight < 101)
+                                if (beamStatus.StatusBarHeight < originalBeamStatusHeight)
                                 {
                                     beamStatus.StatusBarHeight += (int)((originalBeamStatusHeight) * .20);    // 20% per 5 kills
                                 }
@@ -1545,7 +1545,7 @@ namespace Ricochet
                     {
                         // Difficulty 0 and the tutorial never take lives, but the ship still dies
                         // and respawns.
-                        if (ScreenManager.CurrentDifficultyState != 0 && ScreenManager.GameModeState != GameMode.Tutorial)
+                        if (ScreenManager.CurrentDifficultyState != Difficulty.FreePlay && ScreenManager.GameModeState != GameMode.Tutorial)
                         {
                             livesRemaining -= 1;
                         }
@@ -1574,7 +1574,7 @@ namespace Ricochet
                     // RemoveAt shifts the list, so the next bullet is skipped this frame. Unlike
                     // the other deaths, this one does not call resetPlayerValues.
                     bulletList.RemoveAt(i);
-                    if (ScreenManager.CurrentDifficultyState != 0 && ScreenManager.GameModeState != GameMode.Tutorial)
+                    if (ScreenManager.CurrentDifficultyState != Difficulty.FreePlay && ScreenManager.GameModeState != GameMode.Tutorial)
                     {
                         livesRemaining -= 1;
                     }
@@ -1613,7 +1613,7 @@ namespace Ricochet
                     // and only a player who is not charging dies from the contact.
                     if (!player.IsCharging)
                     {
-                        if (ScreenManager.CurrentDifficultyState != 0 && ScreenManager.GameModeState != GameMode.Tutorial)
+                        if (ScreenManager.CurrentDifficultyState != Difficulty.FreePlay && ScreenManager.GameModeState != GameMode.Tutorial)
                         {
                             livesRemaining -= 1;
                         }
@@ -1671,17 +1671,17 @@ namespace Ricochet
             p1BeamStatus.Draw(spriteBatch);
             p1WeaponStatus.Draw(spriteBatch);
             spriteBatch.DrawString(statusFont, "Beam Power", new Vector2(182, 375),
-                Color.White, rightAngle, Vector2.Zero, 1.0f, 0, 1.0f);
+                Color.White, rightAngle, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
             spriteBatch.DrawString(statusFont, "Ammo", new Vector2(234, 402),
-                Color.White, rightAngle, Vector2.Zero, 1.0f, 0, 1.0f);
+                Color.White, rightAngle, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
 
             // Counts below 10 get a leading zero, so 5 shows as "05".
             if (!player1.playerWeapon.Equals("none"))
             {
                 if (player1.bulletCount < 10)
-                    spriteBatch.DrawString(statusFont, "0" + player1.bulletCount, new Vector2(200, 487), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                    spriteBatch.DrawString(statusFont, "0" + player1.bulletCount, new Vector2(200, 487), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
                 else
-                    spriteBatch.DrawString(statusFont, player1.bulletCount + "", new Vector2(200, 487), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                    spriteBatch.DrawString(statusFont, player1.bulletCount + "", new Vector2(200, 487), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
             }
 
             if (ScreenManager.PlayerNumState == PlayerNum.twoPlayers)
@@ -1691,16 +1691,16 @@ namespace Ricochet
                 p2BeamStatus.Draw(spriteBatch);
                 p2WeaponStatus.Draw(spriteBatch);
                 spriteBatch.DrawString(statusFont, "Beam Power",
-                    new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 157, 375), Color.White, rightAngle, Vector2.Zero, 1.0f, 0, 1.0f);
+                    new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 157, 375), Color.White, rightAngle, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
                 spriteBatch.DrawString(statusFont, "Ammo",
-                    new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 209, 402), Color.White, rightAngle, Vector2.Zero, 1.0f, 0, 1.0f);
+                    new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 209, 402), Color.White, rightAngle, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
 
                 if (!player2.playerWeapon.Equals("none"))
                 {
                     if (player2.bulletCount < 10)
-                        spriteBatch.DrawString(statusFont, "0" + player2.bulletCount, new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 222, 487), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                        spriteBatch.DrawString(statusFont, "0" + player2.bulletCount, new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 222, 487), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
                     else
-                        spriteBatch.DrawString(statusFont, player2.bulletCount + "", new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 222, 487), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                        spriteBatch.DrawString(statusFont, player2.bulletCount + "", new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 222, 487), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
                 }
             }
 
@@ -1748,19 +1748,19 @@ namespace Ricochet
             if (ScreenManager.GameModeState != GameMode.Tutorial)
             {
                 spriteBatch.DrawString(statusFont, "P1 Score: " + p1CurrentScore,
-                        new Vector2(0, ScreenManager.SafeArea.Top), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                        new Vector2(0, ScreenManager.SafeArea.Top), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
 
                 // Below zero lives shows 0 instead of -1. Difficulty 0 shows Free Play in place of
                 // lives.
-                if (ScreenManager.CurrentDifficultyState != 0 && p1LivesRemaining >= 0)
+                if (ScreenManager.CurrentDifficultyState != Difficulty.FreePlay && p1LivesRemaining >= 0)
                     spriteBatch.DrawString(statusFont, "P1 Lives: " + p1LivesRemaining,
-                        new Vector2(0, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
-                else if (ScreenManager.CurrentDifficultyState != 0 && p1LivesRemaining < 0)
+                        new Vector2(0, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
+                else if (ScreenManager.CurrentDifficultyState != Difficulty.FreePlay && p1LivesRemaining < 0)
                     spriteBatch.DrawString(statusFont, "P1 Lives: 0",
-                        new Vector2(0, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                        new Vector2(0, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
                 else
                     spriteBatch.DrawString(statusFont, "Free Play",
-                        new Vector2(0, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                        new Vector2(0, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
 
                 if (ScreenManager.PlayerNumState == PlayerNum.twoPlayers)
                 {
@@ -1770,22 +1770,22 @@ namespace Ricochet
                     p2Lives = "P2 Lives: " + p2LivesRemaining;
 
                     spriteBatch.DrawString(statusFont, p2Score,
-                        new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 192, ScreenManager.SafeArea.Top), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                        new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 192, ScreenManager.SafeArea.Top), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
 
-                    if (ScreenManager.CurrentDifficultyState != 0 && p2LivesRemaining >= 0)
+                    if (ScreenManager.CurrentDifficultyState != Difficulty.FreePlay && p2LivesRemaining >= 0)
                         spriteBatch.DrawString(statusFont, p2Lives,
-                            new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 192, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
-                    else if (ScreenManager.CurrentDifficultyState != 0 && p2LivesRemaining < 0)
+                            new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 192, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
+                    else if (ScreenManager.CurrentDifficultyState != Difficulty.FreePlay && p2LivesRemaining < 0)
                     {
                         p2Lives = "P2 Lives: 0";
                         spriteBatch.DrawString(statusFont, p2Lives,
-                            new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 192, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                            new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 192, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
                     }
                     else
                     {
                         p2Lives = "Free Play";
                         spriteBatch.DrawString(statusFont, p2Lives,
-                            new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 192, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, 0, 1.0f);
+                            new Vector2(ScreenManager.GraphicsDevice.Viewport.Width - 192, ScreenManager.SafeArea.Top + 15), Color.White, 0.0f, Vector2.Zero, 1.0f, SpriteEffects.None, 1.0f);
                     }
                 }
             }
