@@ -626,17 +626,16 @@ namespace Ricochet
 
         public override void HandleInput(InputHandler input)
         {
-            // The controlling player index picks which keyboard and gamepad state is checked for
+            // The controlling player index picks which gamepad state is checked for
             // disconnection; pausing is checked for both players.
-            int keyboardPlayerIndex = (int)ControllingPlayer;
-            KeyboardState keyboardState = input.currentKeyStates[keyboardPlayerIndex];
-            GamePadState gamepadState = input.currentPadStates[keyboardPlayerIndex];
+            int playerIndex = (int)ControllingPlayer;
+            GamePadState gamepadState = input.currentPadStates[playerIndex];
 
-            // Check if the gamepad is connected
-            bool gamepadPreviouslyConnected = input.padPreviouslyConnected[keyboardPlayerIndex] &&
+            // Check if the gamepad has been disconnected
+            bool gamepadDisconnected = input.padPreviouslyConnected[playerIndex] &&
                 !gamepadState.IsConnected;
 
-            if (input.IsPauseGame(ScreenManager.Player1) || input.IsPauseGame(ScreenManager.Player2) || gamepadPreviouslyConnected)
+            if (input.IsPauseGame(ScreenManager.Player1) || input.IsPauseGame(ScreenManager.Player2) || gamepadDisconnected)
             {
                 ScreenManager.AddScreen(new PauseScreen(), null);
             }
