@@ -9,9 +9,9 @@ namespace Ricochet
             : base(texture, type, maxParticles)
         { }
 
-        public virtual void Update(GameTime gameTime, Rectangle clientBounds, Vector2 o, Color color)
+        public virtual void Update(GameTime gameTime, Rectangle clientBounds, Vector2 origin, Color color)
         {
-            origin = o;
+            this.origin = origin;
 
             // Spawns at most one particle per update until maxParticles is reached. Nothing is
             // removed here, so spawning then stops.

@@ -17,12 +17,12 @@ namespace Ricochet
         }
 
         /// <summary>
-        /// Moves the spawn point to o on every call. Only new or recycled particles start there,
-        /// and live ones keep their own positions.
+        /// Moves the spawn point to origin on every call. Only new or recycled particles start
+        /// there, and live ones keep their own positions.
         /// </summary>
-        public virtual void Update(GameTime gameTime, Rectangle clientBounds, Vector2 o, string weapon)
+        public virtual void Update(GameTime gameTime, Rectangle clientBounds, Vector2 origin, string weapon)
         {
-            origin = o;
+            this.origin = origin;
 
             // Adds at most one particle per call, so the pool fills over maxParticles calls. A
             // maxParticles of 0 produces nothing.

@@ -82,13 +82,13 @@ namespace Ricochet
         /// <summary>
         /// Defaults: a motionless red particle at unit scale that neither falls nor slows.
         /// </summary>
-        public Particle(Texture2D t, Point f, Vector2 p)
+        public Particle(Texture2D texture, Point frameSize, Vector2 position)
         {
-    		texture = t;
-            position = p;
+    		this.texture = texture;
+            this.position = position;
             velocity.X = 0;
             velocity.Y = 0;
-            frameSize = f;
+            this.frameSize = frameSize;
             gravity = 0;
             friction = 1;
             scale = 1;

@@ -17,9 +17,9 @@ namespace Ricochet
         /// Adds at most one particle per call until maxParticles, then recycles old ones instead of
         /// adding more.
         /// </summary>
-        public virtual void Update(GameTime gameTime, Rectangle clientBounds, Vector2 o, String weapon)
+        public virtual void Update(GameTime gameTime, Rectangle clientBounds, Vector2 origin, String weapon)
         {
-            origin = o;
+            this.origin = origin;
             if (particleList.Count < maxParticles)
             {
                 Particle particle = new Particle(texture, frameSize, origin);
